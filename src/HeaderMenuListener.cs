@@ -47,7 +47,7 @@ public class HeaderMenuListener : MonoBehaviour {
 		// an id of 13 or less gives a negative index.
 		PLayerAvatarNumber=(GameConstants.getCurrentPlayer())-13;
 		Debug.Log ("number issss "+PLayerAvatarNumber);
-		PlayerAvatar.sprite=BackgroundMusicController.Share.HeaderAvatar[PLayerAvatarNumber-1];
+		PlayerAvatar.sprite=BackgroundMusicController.instance.HeaderAvatar[PLayerAvatarNumber-1];
 	}
 	// update coins. 
 	public void updateCoins()

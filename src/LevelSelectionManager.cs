@@ -55,7 +55,7 @@ public class LevelSelectionManager : MonoBehaviour {
     /// <summary>
     /// Continents 0 to 5 map to fixed team codes. Any other index returns two empty codes.
     /// </summary>
-    public string[] teamsForContinent(int continent)
+    public static string[] teamsForContinent(int continent)
     {
         switch (continent)
         {

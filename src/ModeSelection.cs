@@ -13,20 +13,20 @@ public class ModeSelection : MonoBehaviour {
 	void Start () {
         // Modes with no branch here, such as TOURNAMENT, leave the panels as they are in the
         // scene.
-        if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
+        if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH)
         {
             tournamentMode.SetActive(false);
             quickMode.SetActive(true);
             worldCupMode.SetActive(false);
 
         }
-        else if (GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH)
+        else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH)
         {
             tournamentMode.SetActive(true);
             quickMode.SetActive(false);
             worldCupMode.SetActive(false);
 
-        }else if (GameConstants.mode == GameConstants.GameMode.WORLDCUP)
+        }else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP)
         {
             worldCupMode.SetActive(true);
             quickMode.SetActive(false);

@@ -55,6 +55,7 @@ public class PauseMenuListener : MonoBehaviour
         AlertDialogManager.descriptionText = "quitting match will result in loss of match?";
         AlertDialogManager.enableCloseButton = true;
         AlertDialogManager.shouldShowCoinWidget = false;
+        Instantiate(Resources.Load("SubMenus/AlertDialog"));
 
     }
 
@@ -72,19 +73,19 @@ public class PauseMenuListener : MonoBehaviour
     {
         // Quitting counts as a loss. Tournament and sudden death share the knockout end menu.
         GameConstants.winner = GameConstants.Winner.AI;
-        if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
+        if (GameModeManager.mode == GameModeManager.GameMode.QUICK_MATCH)
         {
             Instantiate(Resources.Load("SubMenus/QuickMatchEndMenuManager"));
         }
-        else if (GameConstants.mode == GameConstants.GameMode.TOURNAMENT)
+        else if (GameModeManager.mode == GameModeManager.GameMode.TOURNAMENT)
         {
             Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
         }
-        else if (GameConstants.mode == GameConstants.GameMode.WORLDCUP)
+        else if (GameModeManager.mode == GameModeManager.GameMode.WORLDCUP)
         {
             Instantiate(Resources.Load("SubMenus/WCMatchEndMenuManager"));
         }
-        else if (GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH)
+        else if (GameModeManager.mode == GameModeManager.GameMode.SUDDEN_DEATH)
         {
             Instantiate(Resources.Load("SubMenus/KOMatchEndMenuManager"));
         }

@@ -62,7 +62,7 @@ public class PluginCallBacksManager : MonoBehaviour {
 				if (GameObject.FindGameObjectWithTag ("Header") != null) {
 					GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 				}
-				AlertDialogManager.descriptionText = "You Got 100 Coins ";
+				AlertDialogManager.descriptionText = "You Got 1000 Coins ";
 				Instantiate (Resources.Load ("SubMenus/AlertDialog"));
 			}
 		}

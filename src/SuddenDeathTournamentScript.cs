@@ -122,7 +122,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 	
 	public void backButtonClicked()
 	{
-		UFEBridgeScript.state = UFEBridgeScript.MenuState.MAIN_MENU;
+		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
 		Instantiate(Resources.Load("Menus/MainMenu"));
 		Destroy(transform.root.gameObject);
 	}

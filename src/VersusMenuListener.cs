@@ -40,7 +40,7 @@ public class VersusMenuListener : MonoBehaviour {
 		}
 
 		UFEBridgeScript.instance.setCameraToInitialPosition ();
-		UFEBridgeScript.state = UFEBridgeScript.MenuState.VERSUS_MENU;
+		MenuManager.state = MenuManager.MenuState.VERSUS_MENU;
 
         if (UFE.gameMode == GameMode.KnockoutMode)
         {
