@@ -62,7 +62,6 @@ public class FightTests : GameTest
 	[Fact]
 	public void Versus()
 	{
-		GameConstants.isfirstTime = true; // as at launch
 		GameConstants.updateCoins(100);
 		Named("Ali");
 		var v = Open<VersusMenuListener>(Vs);
@@ -78,7 +77,7 @@ public class FightTests : GameTest
 		Assert.Equal("Gus Harlow", v.player2Name.text);
 		v.addHealth();
 		Assert.Equal(50, GameConstants.getCoins());
-		Assert.Equal(1100, GameConstants.getHealth(14));
+		Assert.Equal(1100, PlayerPrefs.GetInt("HEALTH_14"));
 		Assert.Equal(.22f, v.ownhealth.value, 3);
 		Assert.Equal("50", HeaderMenuListener.Share.coinsLabel.text);
 		v.addPower();
@@ -112,8 +111,13 @@ public class FightTests : GameTest
 		UFE.gameMode = GameMode.KnockoutMode;
 		UFEGameConstants.setKnockoutMatchNumber(2);
 		UFEBridgeScript.instance.enemyIndex = 3;
+		GameConstants.setHealth(14, 5000);
+		GameConstants.updateCoins(100);
 		v = Open<VersusMenuListener>(Vs);
 		Run(0);
+		v.addHealth();
+		Assert.Equal(100, GameConstants.getCoins());
+		Assert.False(Exists("CoinsAlertDialog(Clone)"));
 		Assert.Equal("Rex Dunmore", v.player2Name.text);
 		Assert.Equal(.38f, v.enemyHealth.value, 3);
 		GameConstants.RandomStage = 7;
@@ -141,13 +145,6 @@ public class FightTests : GameTest
 		GameObject p1 = GameObject.FindGameObjectWithTag("Player1"), p2 = GameObject.FindGameObjectWithTag("Player2");
 		GameConstants.RandomStage = 5;
 		var w = Open<WarmUpPlayersMenuListener>("SubMenus/WarmUpPlayersMenu");
-		// name labels on their own panels, as in the game
-		foreach (var t in new[] { w.player1Name, w.player2Name })
-		{
-			var panel = new GameObject("Panel");
-			panel.transform.parent = w.transform;
-			t.transform.parent = panel.transform;
-		}
 		Run(.5f);
 		Assert.False(b.HeaderMenu.activeSelf);
 		Assert.True(Exists("Stage5(Clone)"));
@@ -186,6 +183,7 @@ public class FightTests : GameTest
 		UFEGameConstants.setKnockoutMatchNumber(3);
 		var s = Open<SuddenDeathTournamentScript>(Ladder);
 		Run(0);
+		Assert.False(UFEBridgeScript.instance.HeaderMenu.activeSelf);
 		Assert.Equal("3", s.totalKOTeamsLabel.text);
 		Assert.Equal("K.O K.O K.O Fight Locked Locked Locked Locked", string.Join(" ", s.playerstatus.Select(t => t.text)));
 		Assert.Equal("00001111", string.Concat(s.locked.Select(l => l.activeSelf ? 1 : 0)));
@@ -253,8 +251,6 @@ public class FightTests : GameTest
 	public void WinsCounted()
 	{
 		PlaceMenuScene();
-		Open("UFEBridgeScript");
-		Run(0);
 		UFEBridgeScript.instance.selectMyPlayer();
 		var me = UFE.config.player1Character;
 		var foe = UFE.config.characters[1];
@@ -264,8 +260,10 @@ public class FightTests : GameTest
 		UFE.EndFight(foe, me);
 		Assert.Equal(0, KoWins);
 		Assert.Equal("Gus Harlow", UFEBridgeScript.instance.winnerName);
+		Open("UFEBridgeScript");
 		UFE.EndFight(me, foe);
 		Assert.Equal(1, KoWins);
+		Run(0);
 		Assert.Single(Object.FindObjectsOfType<UFEBridgeScript>());
 	}
 

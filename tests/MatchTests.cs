@@ -192,7 +192,6 @@ public class MatchTests : GameTest
 		Assert.Equal("Final", GameModeManager.tournamentMatchTitle(3));
 		Assert.Matches("^9[0-8]%$", GameModeManager.tournamentTeamsSkillLevelPercentage(3));
 		ControllerScript.team1 = "USA";
-		GameModeManager.tournamentTotalMatches = 4; // GameTest leaves it 0
 		GameModeManager.tournamentRandomTeamSelection();
 		var t = GameModeManager.tornamentPlayingTeams.Cast<string>();
 		Assert.Equal(4, t.Distinct().Count());

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection.Emit;
 using Xunit;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -9,16 +8,6 @@ using S = MenuManager.MenuState;
 
 public class MenuTests : GameTest
 {
-	// GameTest's TypeInitializer.Invoke is a no-op on .NET 10 (statics left null): rerun the price table's.
-	public MenuTests()
-	{
-		DynamicMethod m = new DynamicMethod("init", null, null, typeof(itemsPriceMenu).Module, true);
-		ILGenerator il = m.GetILGenerator();
-		il.Emit(OpCodes.Call, typeof(itemsPriceMenu).TypeInitializer);
-		il.Emit(OpCodes.Ret);
-		m.Invoke(null, null);
-	}
-
 	static HeaderMenuListener H { get { return HeaderMenuListener.Share; } }
 	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 	static string Alert() { return Object.FindObjectsOfType<AlertDialogManager>().Single().descriptionLabel.text; }

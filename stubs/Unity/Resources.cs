@@ -1,7 +1,8 @@
 // Stand-in for Unity's Resources and prefabs. A prefab is a JSON file, Resources/<path>.json next to
 // the program: keys are component classes with their serialized fields (a reference field gets a
-// new child object or asset, an array field a count of them or a list of specs, a value is set as
-// it is), plus optional "name", "tag" and "children". Instantiate builds a fresh copy into the scene.
+// new child object, or the component of that type within it, or a new asset; an array field a
+// count of them or a list of specs; a value is set as it is), plus optional "name", "tag" and
+// "children". Instantiate builds a fresh copy into the scene.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -103,7 +104,7 @@ namespace UnityEngine
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject child = Build(value, name, owner);
-				return child.GetComponent(type) ?? child.AddRaw(type);
+				return Engine.Subtree(child).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null) ?? child.AddRaw(type);
 			}
 			if (typeof(Object).IsAssignableFrom(type))
 			{
