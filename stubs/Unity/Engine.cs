@@ -30,7 +30,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += FrameTime;
 			List<MonoBehaviour> live = Live();
 			foreach (MonoBehaviour mb in live)
 			{

@@ -19,17 +19,14 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		/// <summary>The state last played.</summary>
 		public string playing;
-		public void SetFloat(string name, float value) { floats[name] = value; }
-		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
+		public void SetFloat(string name, float value) { }
 		public void Play(string stateName) { playing = stateName; }
 	}
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		/// <summary>The clips played with PlayOneShot, newest last.</summary>
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
 		public bool isPlaying { get; private set; }

@@ -164,7 +164,6 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { invokes.Add((methodName, Time.time + time, -1f)); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add((methodName, Time.time + time, repeatRate)); }
-		public void CancelInvoke() { invokes.Clear(); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -175,7 +174,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -209,7 +208,6 @@ namespace UnityEngine
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
 		public Quaternion rotation

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1f;
-		public static float deltaTime, unscaledDeltaTime, time, unscaledTime;
+		public static float deltaTime, unscaledDeltaTime, time;
 	}
 
 	public static class Debug

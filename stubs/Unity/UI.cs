@@ -10,7 +10,6 @@ namespace UnityEngine.UI
 	{
 		public string text = string.Empty;
 		public int fontSize = 14;
-		public Font font;
 	}
 
 	public class Image : Graphic
