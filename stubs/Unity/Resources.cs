@@ -64,11 +64,14 @@ namespace UnityEngine
 			return spec.ValueKind == JsonValueKind.Object && spec.TryGetProperty(key, out JsonElement v) ? v.GetString() : null;
 		}
 
+		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
 		static Type FindType(string name)
 		{
+			if (types.TryGetValue(name, out Type found)) return found;
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 				foreach (Type t in a.GetTypes())
-					if ((t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t)) return t;
+					if ((t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t)) return types[name] = t;
 			throw new InvalidDataException("prefab names an unknown component: " + name);
 		}
 
