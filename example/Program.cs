@@ -1,6 +1,9 @@
-// The start: plays Unity's part, and no more. It loads the menu scene and places that scene's
-// objects, runs the frames, and hands on the player's taps read from standard input, one a line:
-//   <Component> <method> [argument]   a button wired to that public method
+// The start: plays Unity's part, and no more. It loads the menu scene and places the objects of
+// each scene that loads, runs the frames, and hands on the player's taps read from standard input,
+// one a line:
+//   <Component> <method> [argument]   a button wired to that public method; where no component of
+//                                     that class is active, the class's public static method (the
+//                                     host's part, such as UFE EndFight 1)
 //   type <object> <text>              typing into that object's InputField
 //   open <prefab path>                a screen that a script outside this project would open
 // After each line it runs one second of frames and prints the screen: every active root object
@@ -16,13 +19,14 @@ using Object = UnityEngine.Object;
 static class Program
 {
 	static readonly string[] MenuScene = { "CutSceneCamera", "AdController", "BackgroundMusicController", "UFEBridgeScript", "LevelSelectionManager", "MenuManager" };
+	static readonly string[] MatchScene = { "AdController", "SoundEffectManager", "InGameEffectsMenuManager", "CFButtons", "MobileJoystick" };
 
 	static void Main()
 	{
 		SceneManager.sceneLoaded += (scene, mode) =>
 		{
-			if (scene.name == "MainMenu")
-				foreach (string prefab in MenuScene) Object.Instantiate(Resources.Load(prefab));
+			string[] placed = scene.name == "MainMenu" ? MenuScene : scene.name == "Football_Match" ? MatchScene : new string[0];
+			foreach (string prefab in placed) Object.Instantiate(Resources.Load(prefab));
 		};
 		ControllerScript.LoadMainMenuScene();
 		ShowScreen();
@@ -53,8 +57,9 @@ static class Program
 			return;
 		}
 		Component target = Object.FindObjectsOfType<Component>().FirstOrDefault(c => c.GetType().Name == words[0]);
-		if (target == null) { Console.WriteLine("no component " + words[0]); return; }
-		MethodInfo method = words.Length > 1 ? target.GetType().GetMethod(words[1], BindingFlags.Public | BindingFlags.Instance) : null;
+		Type owner = target?.GetType() ?? AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == words[0]);
+		if (owner == null) { Console.WriteLine("no component " + words[0]); return; }
+		MethodInfo method = words.Length > 1 ? owner.GetMethod(words[1], BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance)) : null;
 		if (method == null) { Console.WriteLine(words[0] + " has no method " + (words.Length > 1 ? words[1] : "")); return; }
 		ParameterInfo[] parameters = method.GetParameters();
 		object[] args = new object[parameters.Length];

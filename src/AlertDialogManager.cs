@@ -38,6 +38,8 @@ public class AlertDialogManager : MonoBehaviour {
 		if (AlertDialogConfirmButtonClicked != null) {
 			AlertDialogConfirmButtonClicked ();
 		}
+		// As on closing, the handlers are dropped so they do not run on a later dialog.
+		AlertDialogConfirmButtonClicked = null;
         Destroy(transform.root.gameObject);
 	}
 }

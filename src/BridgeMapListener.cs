@@ -2,7 +2,8 @@ using UnityEngine;
 using Assets.Plugins.SmartLevelsMap.Scripts;
 
 /// <summary>
-/// On the map: a picked level opens the versus menu for it and removes the map.
+/// On the map: a picked level opens the versus menu for it and removes the map; a rewarded video
+/// completes a level (PluginCallBacksManager gives it three stars).
 /// </summary>
 public class BridgeMapListener : MonoBehaviour {
 
@@ -14,6 +15,16 @@ public class BridgeMapListener : MonoBehaviour {
 
 	void OnDisable () {
 		LevelsMap.LevelSelected -= levelSelected;
+	}
+
+	public void WatchVideoClicked (int level) {
+		GameObject UIManager = GameObject.FindGameObjectWithTag ("UI");
+		if (UIManager != null) {
+			currentLevelNumber = level;
+			GameConstants.LevelUnlockButton = true;
+			AdConstants.currentState = AdConstants.States.OnRewarded;
+			UIManager.GetComponent<AdController> ().ChangeState ();
+		}
 	}
 
 	void levelSelected (int level) {

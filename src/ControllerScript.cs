@@ -30,10 +30,6 @@ public static class ControllerScript {
 		return PlayerPrefs.GetInt ("SOUND_ON", 1) == 1;
 	}
 
-	public static bool hasUserRatedApp () {
-		return PlayerPrefs.GetInt ("USER_RATED_APP", 0) == 1;
-	}
-
 	public static void userHasRatedApp () {
 		PlayerPrefs.SetInt ("USER_RATED_APP", 1);
 		PlayerPrefs.Save ();

@@ -30,8 +30,10 @@ public class DailyRewardsScript : MonoBehaviour
 
     public void dayCheck()
     {
-        // With no stored PlayDate the current time is used, so a new player waits a full day.
-        stringDate = PlayerPrefs.GetString("PlayDate", System.DateTime.Now.ToString());
+        // A new player's first check saves the current time as PlayDate, so the wait is a full day.
+        if (!PlayerPrefs.HasKey("PlayDate"))
+            PlayerPrefs.SetString("PlayDate", System.DateTime.Now.ToString());
+        stringDate = PlayerPrefs.GetString("PlayDate");
         // When NextDate is missing it defaults to PlayDate plus one day, for example 10:00 today
         // becomes 10:00 tomorrow.
         stringNextDate = PlayerPrefs.GetString("NextDate", System.DateTime.Parse(stringDate).AddDays(1).ToString());

@@ -22,8 +22,8 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 		UFEBridgeScript.instance.enemyIndex = UFEGameConstants.getKnockoutMatchNumber() + 1;
 		Debug.Log("asd:"+UFEBridgeScript.instance.enemyIndex);
 		totalKOTeamsLabel.text = string.Empty + UFEGameConstants.getKnockoutMatchNumber();
-		// Below 8 the slots 0..n are opened, which includes the next fight; at 8 or more only the
-		// first n - 1 are opened, so locked and PlayIcon need at least 8 entries.
+		// Below 8 the slots 0..n are opened, which includes the next fight; at 8 or more the first n,
+		// the won ones, are opened, so locked and PlayIcon need at least n entries.
 		if(UFEGameConstants.getKnockoutMatchNumber()<8)
 		{
 			// unlock won teams,
@@ -34,7 +34,7 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 			}
 		}
 		else{
-			for (int i = 0; i < UFEGameConstants.getKnockoutMatchNumber()-1; i++)
+			for (int i = 0; i < UFEGameConstants.getKnockoutMatchNumber(); i++)
 			{
 				locked[i].SetActive(false);
 				PlayIcon[i].color = Color.white;

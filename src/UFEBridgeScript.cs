@@ -108,12 +108,14 @@ public class UFEBridgeScript : MonoBehaviour {
 	// MenuManager.Start opens the knockout ladder in the menu scene.
 	public void GoToKnockoutModeScreen () {
 		UFE.gameMode = GameMode.KnockoutMode;
+		GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
 		MenuManager.state = MenuManager.MenuState.SUDDEN_DEATH_MENU;
 		ControllerScript.LoadMainMenuScene ();
 	}
 
 	public void GoToMapModeScreen () {
 		UFE.gameMode = GameMode.MapMode;
+		GameModeManager.mode = GameModeManager.GameMode.MAP;
 		MenuManager.state = MenuManager.MenuState.MAP_MENU;
 		Instantiate (Resources.Load ("Menus/MapMenu"));
 	}

@@ -43,6 +43,8 @@ public class WatchAddAlertDialogEditePlayer : MonoBehaviour {
 
 	public void Closed () {
 		GameConstants.isUnlockCharacterDialog = false;
+		// Without this the next coin video would count toward this fighter.
+		GameConstants.CharacterUnlockButton = false;
 		Destroy (transform.root.gameObject);
 	}
 }

@@ -31,9 +31,11 @@ public class FightTests : GameTest
 		Assert.Equal("Hi", d.descriptionLabel.text);
 		Assert.False(Exists("closeButton"));
 		d.okButtonClicked();
+		Open<AlertDialogManager>("SubMenus/AlertDialog").okButtonClicked();
 		Run(0);
 		Assert.Equal(1, ok);
 		Assert.False(Exists("AlertDialog(Clone)"));
+		AlertDialogManager.AlertDialogConfirmButtonClicked += () => ok++;
 		AlertDialogManager.enableCloseButton = true;
 		d = Open<AlertDialogManager>("SubMenus/AlertDialog");
 		Run(0);
@@ -196,6 +198,7 @@ public class FightTests : GameTest
 		UFEGameConstants.setKnockoutMatchNumber(8);
 		s = Open<SuddenDeathTournamentScript>(Ladder);
 		Run(0);
+		Assert.DoesNotContain(s.locked, l => l.activeSelf);
 		s.nextButtonClicked();
 		Application.loadedLevelName = "";
 		Get<AlertDialogManager>("AlertDialog(Clone)").okButtonClicked();
@@ -215,10 +218,9 @@ public class FightTests : GameTest
 		UFE.gameMode = GameMode.KnockoutMode;
 		var b = UFEBridgeScript.instance;
 		b.selectMyPlayer();
-		var me = UFE.config.player1Character;
-		var foe = UFE.config.characters[2];
 		b.enemyIndex = 2;
-		UFE.EndFight(me, foe);
+		b.selectEnemy();
+		UFE.EndFight(1);
 		Assert.Equal("Ali", b.winnerName);
 		Assert.Equal(1, KoWins);
 		var k = Open<KnockoutManager>(Ko);
@@ -229,8 +231,9 @@ public class FightTests : GameTest
 		Run(0);
 		Assert.Equal(1, b.enemyIndex);
 		Assert.Equal(MS.SUDDEN_DEATH_MENU, MenuManager.state);
+		Assert.Equal(GameModeManager.GameMode.SUDDEN_DEATH, GameModeManager.mode);
 		Assert.False(Exists("KOMatchEndMenuManager(Clone)"));
-		UFE.EndFight(foe, me);
+		UFE.EndFight(2);
 		Assert.Equal(1, KoWins);
 		k = Open<KnockoutManager>(Ko);
 		Run(0);
@@ -240,7 +243,7 @@ public class FightTests : GameTest
 		Assert.Equal(MS.MAIN_MENU, MenuManager.state);
 		Assert.False(Exists("KOMatchEndMenuManager(Clone)"));
 		b.enemyIndex = 4;
-		UFE.EndFight(me, foe);
+		UFE.EndFight(1);
 		k = Open<KnockoutManager>(Ko);
 		Run(0);
 		Assert.False(k.nextLevelBtn.activeSelf);
@@ -252,34 +255,25 @@ public class FightTests : GameTest
 	{
 		PlaceMenuScene();
 		UFEBridgeScript.instance.selectMyPlayer();
-		var me = UFE.config.player1Character;
-		var foe = UFE.config.characters[1];
-		UFE.EndFight(me, foe);
+		UFEBridgeScript.instance.selectEnemy();
+		UFE.EndFight(1);
 		Assert.Equal(0, KoWins);
 		UFE.gameMode = GameMode.KnockoutMode;
-		UFE.EndFight(foe, me);
+		UFE.EndFight(2);
 		Assert.Equal(0, KoWins);
 		Assert.Equal("Gus Harlow", UFEBridgeScript.instance.winnerName);
 		Open("UFEBridgeScript");
-		UFE.EndFight(me, foe);
+		UFE.EndFight(1);
 		Assert.Equal(1, KoWins);
 		Run(0);
 		Assert.Single(Object.FindObjectsOfType<UFEBridgeScript>());
 	}
 
-	static GameObject MatchScene()
-	{
-		PlaceMenuScene();
-		Open("SoundEffectManager");
-		var cf = new GameObject("CF") { tag = "GameController" };
-		Run(0);
-		return cf;
-	}
-
 	[Fact]
 	public void Pause()
 	{
-		var cf = MatchScene();
+		PlaceMatchScene();
+		var cf = Find("CFButtons(Clone)");
 		var music = BackgroundMusicController.instance.GetComponent<AudioSource>();
 		var crowd = SoundEffectManager.instance.crowdSoundBG;
 		var p = Open<PauseMenuListener>(Pm);
@@ -318,7 +312,7 @@ public class FightTests : GameTest
 	[Fact]
 	public void EndMenus()
 	{
-		MatchScene();
+		PlaceMatchScene();
 		foreach (var (m, menu) in new[] { (GameModeManager.GameMode.QUICK_MATCH, "Quick"), (GameModeManager.GameMode.TOURNAMENT, "KO"), (GameModeManager.GameMode.WORLDCUP, "WC") })
 		{
 			GameModeManager.mode = m;

@@ -15,6 +15,7 @@ using Object = UnityEngine.Object;
 public abstract class GameTest : IDisposable
 {
 	protected static readonly string[] MenuScene = { "CutSceneCamera", "AdController", "BackgroundMusicController", "UFEBridgeScript", "LevelSelectionManager" };
+	protected static readonly string[] MatchScene = { "AdController", "SoundEffectManager", "InGameEffectsMenuManager", "CFButtons", "MobileJoystick" };
 
 	static Dictionary<FieldInfo, object> launch;
 
@@ -51,6 +52,15 @@ public abstract class GameTest : IDisposable
 
 	/// <summary>Places the menu scene's objects, as the start does on loading it.</summary>
 	protected static void PlaceMenuScene() { foreach (string prefab in MenuScene) Open(prefab); }
+	/// <summary>Loads "Football_Match" from the menu scene and places its objects, as the start does.</summary>
+	protected static void PlaceMatchScene()
+	{
+		PlaceMenuScene();
+		ControllerScript.LoadGamePlayScene();
+		Run(0);
+		foreach (string prefab in MatchScene) Open(prefab);
+		Run(0);
+	}
 
 	protected static void Run(float seconds) { Engine.Run(seconds); }
 	protected static GameObject Find(string name) { return GameObject.Find(name); }

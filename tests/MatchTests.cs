@@ -22,7 +22,8 @@ public class MatchTests : GameTest
 	{
 		var m = Open<InGameEffectsMenuManager>("InGameEffectsMenuManager");
 		GameObject own = m.ownPlayerBlood, opp = m.opponentPlayerBlood, low = m.ownPlayerLowPowerBlood;
-		own.SetActive(false); opp.SetActive(false); low.SetActive(false);
+		Run(1);
+		Assert.False(own.activeSelf || opp.activeSelf || low.activeSelf);
 		m.displayOwnPlayerBoold(); m.displayOpponentPlayerBoold();
 		Run(0.15f);
 		Assert.False(own.activeSelf || opp.activeSelf);
@@ -82,6 +83,7 @@ public class MatchTests : GameTest
 		Assert.True(m.rateUsButton.activeSelf && m.facebookButton.activeSelf);
 		m.rateusButtonClicked();
 		Assert.EndsWith(AdConstants.packageName, Application.openedURLs.Single());
+		Assert.Equal(1, PlayerPrefs.GetInt("USER_RATED_APP"));
 		m.knobArrowButtonClicked();
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(m.rateUsButton.activeSelf || m.facebookButton.activeSelf || m.transparentBackgroudImage.activeSelf);
@@ -90,9 +92,8 @@ public class MatchTests : GameTest
 	[Fact]
 	public void SlidingInMatch()
 	{
-		ControllerScript.LoadGamePlayScene();
-		Run(0);
-		var j = new GameObject("J") { tag = "MobileJoystick" };
+		PlaceMatchScene();
+		var j = Find("MobileJoystick(Clone)");
 		var m = Open<MoreGamesSlidingMenuManager>("SubMenus/MoreGamesSlidingMenuManager");
 		m.knobArrowButtonClicked();
 		Assert.False(j.activeSelf);
@@ -106,11 +107,11 @@ public class MatchTests : GameTest
 		const string R = "SubMenus/RateUsMenuListener", store = "https://play.google.com/store/apps/details?id=";
 		Open<RateUsMenuListener>(R).LaterButtonClicked();
 		Run(0);
-		Assert.False(Exists("RateUsMenu(Clone)") || ControllerScript.hasUserRatedApp());
+		Assert.False(Exists("RateUsMenu(Clone)") || PlayerPrefs.HasKey("USER_RATED_APP"));
 		Open<RateUsMenuListener>(R).RateNowButtonClicked();
 		Run(0);
 		Assert.Equal(store + AdConstants.packageName, Application.openedURLs.Single());
-		Assert.True(ControllerScript.hasUserRatedApp());
+		Assert.Equal(1, PlayerPrefs.GetInt("USER_RATED_APP"));
 		Assert.False(Exists("RateUsMenu(Clone)"));
 		var u = Add<OpenUrlOnButtonClick>("U");
 		u.androidURL = "a.b";
@@ -142,6 +143,7 @@ public class MatchTests : GameTest
 		Run(0);
 		Assert.False(b.enabled);
 		Assert.StartsWith("Time : 23 : 59", d.remainingTime.text);
+		Assert.True(PlayerPrefs.HasKey("PlayDate"));
 		PlayerPrefs.SetString("PlayDate", old);
 		d.dayCheck();
 		Run(0);
@@ -155,7 +157,7 @@ public class MatchTests : GameTest
 		d.dayCheck();
 		d.clearAllRewardsData();
 		Run(0);
-		Assert.False(b.enabled || PlayerPrefs.HasKey("PlayDate"));
+		Assert.False(b.enabled);
 	}
 
 	[Fact]

@@ -200,15 +200,19 @@ public class MenuTests : GameTest
 	[Fact]
 	public void VideoFails()
 	{
-		PlaceMenuScene();
-		Run(0);
+		UserProfileData u = Profile();
 		Advertisement.result = ShowResult.Skipped;
 		H.WatchVideoAdsClicked();
 		Assert.False(Exists("AlertDialog(Clone)"));
+		u.ItemButtonClicked(Find("3"));
+		u.WatchAddAlertDialog();
+		Run(0);
+		WatchAddAlertDialogEditePlayer.Share.WatchVideoClicked();
+		WatchAddAlertDialogEditePlayer.Share.Closed();
 		Advertisement.videoReady = false;
 		H.WatchVideoAdsClicked();
 		Assert.Equal("No Video Available ", Alert());
-		Assert.Single(Advertisement.shown);
+		Assert.Equal(2, Advertisement.shown.Count);
 		Assert.Equal(0, GameConstants.getCoins());
 		Advertisement.videoReady = true;
 		Advertisement.result = ShowResult.Finished;
@@ -224,7 +228,7 @@ public class MenuTests : GameTest
 		PlaceMenuScene();
 		Open("Menus/MapMenu");
 		Run(0);
-		LevelsMap.TapLevel(10);
+		LevelsMap._instance.TapLevel(10);
 		Run(0);
 		Assert.False(Exists("MapMenu(Clone)"));
 		Assert.Equal(GameMode.MapMode, UFE.gameMode);
@@ -234,7 +238,7 @@ public class MenuTests : GameTest
 		VersusMenuListener v = Object.FindObjectsOfType<VersusMenuListener>().Single();
 		Assert.Equal(UFE.config.characters[10].characterName, v.player2Name.text);
 		Assert.Equal(0.44f, v.enemyHealth.value, 3);
-		LevelsMap.TapLevel(3);
+		LevelsMap._instance.TapLevel(3);
 		Run(0);
 		Assert.Equal(1, Count("VersusMenu(Clone)"));
 		Assert.Equal(10, GameConstants.MapLevelNo);
@@ -244,11 +248,11 @@ public class MenuTests : GameTest
 	public void MapVideo()
 	{
 		PlaceMenuScene();
-		Open("Menus/MapMenu");
 		Run(0);
-		BridgeMapListener.currentLevelNumber = 4;
-		GameConstants.LevelUnlockButton = true;
-		H.WatchVideoAdsClicked();
+		UFEBridgeScript.instance.GoToMapModeScreen();
+		Run(0);
+		Assert.Equal(GameModeManager.GameMode.MAP, GameModeManager.mode);
+		Find("MapMenu(Clone)").GetComponent<BridgeMapListener>().WatchVideoClicked(4);
 		Assert.Equal(3, PlayerPrefs.GetInt("LEVEL_STARS_4"));
 		Assert.Equal(5, PointNextLevel.Share.arrowLevel);
 		Assert.Equal(4, LevelsMap._instance.markerLevel);

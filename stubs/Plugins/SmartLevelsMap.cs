@@ -1,6 +1,6 @@
 // Stand-in for the SmartLevelsMap plug-in (the level map): the best stars per level are kept in
-// PlayerPrefs, the marker stands on a level, and LevelsMap.TapLevel (stand-in only: the player's
-// tap) raises LevelSelected.
+// PlayerPrefs, the marker stands on a level, and TapLevel on the active map (stand-in only: the
+// player's tap) raises LevelSelected.
 using UnityEngine;
 
 namespace Assets.Plugins.SmartLevelsMap.Scripts
@@ -22,6 +22,6 @@ namespace Assets.Plugins.SmartLevelsMap.Scripts
 
 		public void TeleportToLevelInternal(int level, bool isQuietly) { markerLevel = level; }
 
-		public static void TapLevel(int level) { LevelSelected?.Invoke(level); }
+		public void TapLevel(int level) { LevelSelected?.Invoke(level); }
 	}
 }

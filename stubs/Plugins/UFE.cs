@@ -1,6 +1,7 @@
 // Stand-in for UFE, the fighting-game engine (the fights themselves are not rebuilt): its
 // configuration with the characters, read from Resources/UFE_Config.json, the game mode, and the
-// end of a fight, raised by UFE.EndFight (stand-in only: the host's part, the fight's outcome).
+// end of a fight, raised by UFE.EndFight(player) (stand-in only: the host's part, the fight's
+// outcome: player 1 or 2 wins).
 using System;
 using System.IO;
 using System.Text.Json;
@@ -50,5 +51,9 @@ public static class UFE
 
 	public static void DisableCanvasScaler() { canvasScalerDisabled = true; }
 	public static void StartStoryModeOpeningScreen() { storyModeOpened = true; }
-	public static void EndFight(CharacterInfoEditor.CharacterInfo winner, CharacterInfoEditor.CharacterInfo loser) { OnFightEnds?.Invoke(winner, loser); }
+	public static void EndFight(int winner)
+	{
+		if (winner == 1) OnFightEnds?.Invoke(config.player1Character, config.player2Character);
+		else OnFightEnds?.Invoke(config.player2Character, config.player1Character);
+	}
 }

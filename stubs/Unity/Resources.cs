@@ -1,8 +1,8 @@
 // Stand-in for Unity's Resources and prefabs. A prefab is a JSON file, Resources/<path>.json next to
 // the program: keys are component classes with their serialized fields (a reference field gets a
 // new child object, or the component of that type within it, or a new asset; an array field a
-// count of them or a list of specs; a value is set as it is), plus optional "name", "tag" and
-// "children". Instantiate builds a fresh copy into the scene.
+// count of them or a list of specs; a value is set as it is), plus optional "name", "tag",
+// "children" and "active" (false places the object inactive). Instantiate builds a fresh copy into the scene.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,13 +49,14 @@ namespace UnityEngine
 			if (spec.ValueKind != JsonValueKind.Object) return go;
 			foreach (JsonProperty p in spec.EnumerateObject())
 			{
-				if (p.Name == "name" || p.Name == "tag" || p.Name == "children") continue;
+				if (p.Name == "name" || p.Name == "tag" || p.Name == "children" || p.Name == "active") continue;
 				Type type = FindType(p.Name);
 				Component c = go.GetComponent(type) ?? go.AddRaw(type);
 				foreach (JsonProperty f in p.Value.EnumerateObject()) Set(c, f.Name, f.Value);
 			}
 			if (spec.TryGetProperty("children", out JsonElement children))
 				foreach (JsonElement child in children.EnumerateArray()) Build(child, "GameObject", go.transform);
+			if (spec.TryGetProperty("active", out JsonElement active)) go.SetActive(active.GetBoolean());
 			return go;
 		}
 

@@ -8,7 +8,9 @@ namespace UnityEngine.UI
 
 	public class Text : Graphic
 	{
-		public string text = string.Empty;
+		string value = string.Empty;
+		/// <summary>As in Unity, null is kept as an empty string.</summary>
+		public string text { get { return value; } set { this.value = value ?? string.Empty; } }
 		public int fontSize = 14;
 	}
 
