@@ -2,7 +2,8 @@
 // the program: keys are component classes with their serialized fields (a reference field gets a
 // new child object, or the component of that type within it, or a new asset; an array field a
 // count of them or a list of specs; a value is set as it is), plus optional "name", "tag",
-// "children" and "active" (false places the object inactive). Instantiate builds a fresh copy into the scene.
+// "children" and "active" (false places the object inactive). Instantiate builds a fresh copy into
+// the scene.
 using System;
 using System.Collections.Generic;
 using System.IO;
