@@ -50,7 +50,8 @@ public class PauseMenuListener : MonoBehaviour
     {
 
         // The confirm dialog is set up through static fields. Its confirm event leads to
-        // QuitMatchConfirm.
+        // QuitMatchConfirm; the handler is taken off first so that repeated clicks add it once.
+        AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
         AlertDialogManager.AlertDialogConfirmButtonClicked += new AlertDialogManager.OnClickEvent(AlertDialogConfirmButtonClicked);
         AlertDialogManager.descriptionText = "quitting match will result in loss of match?";
         AlertDialogManager.enableCloseButton = true;

@@ -63,11 +63,10 @@ public class SoundEffectManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Stop is also gated by the sound setting, so turning sound off while the heartbeat plays
-	/// leaves it playing.
+	/// Stop is not gated by the sound setting, so turning sound off while the heartbeat plays still
+	/// lets it stop.
 	/// </summary>
 	public void stopHeartBeatSound () {
-		if (ControllerScript.isSoundOn())
 		heartBeatSound.Stop();
 	}
 

@@ -99,13 +99,13 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 			
 		}
 		
-		// These messages replace the ones set above, because they run last with thresholds of 6
-		// and 7.
-		if (UFEBridgeScript.instance.enemyIndex == 6)
+		// These messages replace the ones set above, because they run last, with the same thresholds
+		// of 9 and 10: the ladder runs to eight wins.
+		if (UFEBridgeScript.instance.enemyIndex == 9)
 		{
 			message.text = "Congratulations!!!\n You knocked out all rivals.";
 		}
-		else if (UFEBridgeScript.instance.enemyIndex < 7)
+		else if (UFEBridgeScript.instance.enemyIndex < 10)
 		{
 			message.text = "Knockout all enemies.";
 		}
@@ -136,8 +136,8 @@ public class SuddenDeathTournamentScript : MonoBehaviour {
 		}
 		else
 		{
-			// The handler is added each time this branch runs, so repeated clicks add it more than
-			// once.
+			// The handler is taken off before it is added, so repeated clicks add it once.
+			AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += new
 				AlertDialogManager.OnClickEvent (AlertDialogConfirmButtonClicked);
 			AlertDialogManager.descriptionText = "you knockout all enemies, want to play again?";

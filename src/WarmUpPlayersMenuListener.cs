@@ -142,7 +142,7 @@ public class WarmUpPlayersMenuListener : MonoBehaviour {
 
 	public void StartGame () {
 
-		if (AdConstants.shouldBannerShowInMatch == 1) {
+		if (AdConstants.shouldBannerShowInMatch == 1 && GameObject.FindGameObjectWithTag ("UI")) {
 			GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().HideBannerAd ();
 		}
 

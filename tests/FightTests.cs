@@ -199,6 +199,7 @@ public class FightTests : GameTest
 		s = Open<SuddenDeathTournamentScript>(Ladder);
 		Run(0);
 		Assert.DoesNotContain(s.locked, l => l.activeSelf);
+		Assert.Equal("Congratulations!!!\n You knocked out all rivals.", s.message.text);
 		s.nextButtonClicked();
 		Application.loadedLevelName = "";
 		Get<AlertDialogManager>("AlertDialog(Clone)").okButtonClicked();
@@ -316,10 +317,12 @@ public class FightTests : GameTest
 		foreach (var (m, menu) in new[] { (GameModeManager.GameMode.QUICK_MATCH, "Quick"), (GameModeManager.GameMode.TOURNAMENT, "KO"), (GameModeManager.GameMode.WORLDCUP, "WC") })
 		{
 			GameModeManager.mode = m;
-			Open<PauseMenuListener>(Pm).EndMatchButtonClicked();
+			var q = Open<PauseMenuListener>(Pm);
+			q.EndMatchButtonClicked();
+			q.EndMatchButtonClicked();
 			Get<AlertDialogManager>("AlertDialog(Clone)").okButtonClicked();
 			Run(0);
-			Assert.True(Exists(menu + "MatchEndMenuManager(Clone)"));
+			Assert.Equal(1, Count(menu + "MatchEndMenuManager(Clone)"));
 			Object.Destroy(Find(menu + "MatchEndMenuManager(Clone)"));
 		}
 		var p = Open<PauseMenuListener>(Pm);

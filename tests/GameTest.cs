@@ -65,4 +65,5 @@ public abstract class GameTest : IDisposable
 	protected static void Run(float seconds) { Engine.Run(seconds); }
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static bool Exists(string name) { return GameObject.Find(name) != null; }
+	protected static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 }

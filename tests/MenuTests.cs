@@ -9,7 +9,6 @@ using S = MenuManager.MenuState;
 public class MenuTests : GameTest
 {
 	static HeaderMenuListener H { get { return HeaderMenuListener.Share; } }
-	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 	static string Alert() { return Object.FindObjectsOfType<AlertDialogManager>().Single().descriptionLabel.text; }
 	static Sprite Avatar(int i) { return BackgroundMusicController.instance.HeaderAvatar[i]; }
 
