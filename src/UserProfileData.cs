@@ -78,8 +78,6 @@ public class UserProfileData : MonoBehaviour {
 		GameConstants.isUnlockCharacterDialog = false;
 		// unlock all limited items ( items with cost 0). 
 		GameConstants.unlockLimitedItems();
-
-		int MenuPlayerNumber=(GameConstants.getCurrentPlayer())-13;
 	}
 	
 	// Update is called once per frame

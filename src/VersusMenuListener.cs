@@ -87,8 +87,8 @@ public class VersusMenuListener : MonoBehaviour {
         UFE.config.player1Character = myInfo;
 		
         // Sliders show fractions of 5000 life and 2000 gauge, so 2500 life fills half the bar.
-        ownhealth.value = (float)myInfo.lifePoints / 5000.0f;
-        ownGauge.value = (float)myInfo.maxGaugePoints / 2000.0f;
+        ownhealth.value = myInfo.lifePoints / 5000.0f;
+        ownGauge.value = myInfo.maxGaugePoints / 2000.0f;
 		
 		if (UFE.gameMode == GameMode.MapMode)
 		{
@@ -100,8 +100,8 @@ public class VersusMenuListener : MonoBehaviour {
             // Knockout match 0 gives 1300 and each later match adds 300.
             UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints = 1000+300*(UFEGameConstants.getKnockoutMatchNumber()+1);
         }
-        enemyHealth.value = (float)UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints / 5000.0f;
-        enemyGauge.value = (float)UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints / 2000.0f;
+        enemyHealth.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].lifePoints / 5000.0f;
+        enemyGauge.value = UFE.config.characters[UFEBridgeScript.instance.enemyIndex].maxGaugePoints / 2000.0f;
     }
 	
 	public void backButtonClicked () {
@@ -149,7 +149,7 @@ public class VersusMenuListener : MonoBehaviour {
         }
           else
         {
-            GameObject menu = Instantiate(Resources.Load ("SubMenus/WarmUpPlayersMenu")) as GameObject;
+            Instantiate(Resources.Load ("SubMenus/WarmUpPlayersMenu"));
         }
 
         Destroy(transform.root.gameObject);
@@ -181,7 +181,7 @@ public class VersusMenuListener : MonoBehaviour {
                 {
                     GameConstants.updateCoins(GameConstants.getCoins() - 50);
                     GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
-                    ownhealth.value = (float)myInfo.lifePoints / 5000.0f;
+                    ownhealth.value = myInfo.lifePoints / 5000.0f;
                 }
             }
             else
@@ -206,7 +206,7 @@ public class VersusMenuListener : MonoBehaviour {
                 {
                     GameConstants.updateCoins(GameConstants.getCoins() - 100);
                     GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
-                    ownGauge.value = (float)myInfo.maxGaugePoints / 2000.0f;
+                    ownGauge.value = myInfo.maxGaugePoints / 2000.0f;
                 }
             }
             else

@@ -31,8 +31,6 @@ public class WarmUpPlayersMenuListener : MonoBehaviour {
 	void Start () {
 		player1 = GameObject.FindGameObjectWithTag ("Player1");
 		player2 = GameObject.FindGameObjectWithTag ("Player2");
-        GameObject santaGirl = GameObject.FindGameObjectWithTag("SantaCart");
-		GameObject santaBoy = GameObject.FindGameObjectWithTag("Deer");
         mainCamera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 			UFEBridgeScript.instance.HeaderMenu.SetActive(false);
 			playerStage = Instantiate(Resources.Load("Patch/Stage" + GameConstants.RandomStage)) as GameObject;
