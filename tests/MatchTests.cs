@@ -7,7 +7,7 @@ using UnityEngine.Analytics;
 
 public class MatchTests : GameTest
 {
-	class Rx : MonoBehaviour
+	class MessageReceiver : MonoBehaviour
 	{
 		public float hue = -1;
 		public int idle = -1;
@@ -254,7 +254,7 @@ public class MatchTests : GameTest
 	{
 		ControllerScript.team2 = 8;
 		var h = new GameObject("H");
-		var rx = h.AddComponent<Rx>();
+		var rx = h.AddComponent<MessageReceiver>();
 		h.AddComponent<EnemyInstantiationScript>();
 		Transform o = h.transform.GetChild(0);
 		Assert.Equal("mixamorig:Hips", o.name);
@@ -269,7 +269,7 @@ public class MatchTests : GameTest
 	{
 		var p = new GameObject("P").transform;
 		var a = Add<ColorHuePicker>("A");
-		var b = Add<Rx>("B");
+		var b = Add<MessageReceiver>("B");
 		a.transform.parent = p;
 		b.transform.parent = p;
 		a.SendMessage("OnDrag", new Vector3(0.3f, 0));
