@@ -45,7 +45,6 @@ public class VersusMenuListener : MonoBehaviour {
         if (UFE.gameMode == GameMode.KnockoutMode)
         {
             // Knockout mode keeps whatever enemy index was already set.
-            UFEBridgeScript.instance.enemyIndex = UFEBridgeScript.instance.enemyIndex;
         }
         else if (UFE.gameMode == GameMode.MapMode)
         {
